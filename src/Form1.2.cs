@@ -1003,5 +1003,301 @@ namespace printer_rest
             btn.Text = "اجرا سرور";
             isServerRun = false;
         }
+
+        private void setStartTextBtnForServer(System.Windows.Forms.Button btn, ref bool isServerRun)
+        {
+            if (btn.InvokeRequired)
+            {
+                btn.BeginInvoke(new MethodInvoker(delegate ()
+                {
+                    btn.Text = "توقف سرور";
+                }));
+                isServerRun = true;
+                return;
+            }
+            btn.Text = "توقف سرور";
+            isServerRun = true;
+        }
+
+        public void StopNuxtServer()
+        {
+            if (isNuxtServerRun)
+            {
+                try
+                {
+                    Program.processStartNuxt.Kill();
+                }
+                catch (Exception)
+                {
+                }
+            }
+            setStopTextBtnForServer(btn_runOfflineSystem, ref isNuxtServerRun);
+        }
+
+        private void btn_runOfflineSystem_Click(object sender, EventArgs e)
+        {
+            if (isNuxtServerRun)
+            {
+                StopNuxtServer();
+            }
+            else
+            {
+                StartNuxtServer();
+            }
+        }
+
+        /// <summary>
+        /// The Node route of btn_runOfflineSystem is open only where node runs.
+        /// </summary>
+        private bool isNodeJsInstalled()
+        {
+            try
+            {
+                Process node = Process.Start(new ProcessStartInfo("node", "--version") { UseShellExecute = false, CreateNoWindow = true, RedirectStandardOutput = true });
+                node.WaitForExit();
+                btn_runOfflineSystem.Enabled = node.ExitCode == 0;
+            }
+            catch (Exception)
+            {
+                btn_runOfflineSystem.Enabled = false;
+            }
+            return btn_runOfflineSystem.Enabled;
+        }
+
+        /// <summary>
+        /// Downloads the ZIP of laseSecretaryReleaseKnow, extracts it into the panel folder, keeps its
+        /// version and serves the new panel.
+        /// </summary>
+        public void AutoDownloadAndInstallSecretaryPanel()
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke((MethodInvoker)AutoDownloadAndInstallSecretaryPanel);
+                return;
+            }
+            SecretaryVersion version = laseSecretaryReleaseKnow;
+            lbl_autoInstallerOfflineOrder.Text = "در حال دریافت نسخه " + version.version;
+            string zipName = version.file_url.Substring(version.file_url.LastIndexOf("/") + 1);
+            DownloadFile downloadFile = new DownloadFile(version.file_url, Path.GetTempPath() + folder_name + "\\", zipName, utility.Enums.FILE_TYPE.ZIP, Program.localNuxtServer);
+            downloadFile.progressBar = progressBar_download;
+            downloadFile.downloadActions = () =>
+            {
+                Properties.Settings.Default.secretary_release_version_code = version.version_code;
+                Properties.Settings.Default.secretary_release_version = version.version;
+                Properties.Settings.Default.isRunOWINServerAtStart = true;
+                Properties.Settings.Default.Save();
+                lbl_dist_version.Text = version.version;
+                lbl_autoInstallerOfflineOrder.Text = "نسخه " + version.version + " نصب شد";
+                new ServeStaticFile().Start();
+            };
+            downloadFile.startDownload();
+        }
+
+        private void btn_active_manual_installation_Click(object sender, EventArgs e)
+        {
+            tabPage_installationOffline.Enabled = true;
+        }
+
+        private void btn_manual_installation_Click(object sender, EventArgs e)
+        {
+            AutoDownloadAndInstallSecretaryPanel();
+        }
+
+        public void NewOfflineOrderToGrid(OfflineOrder info)
+        {
+            addRowInvoker(dataGridView_offlineOrder, info.order_id, info.branch_name, info.user_name, info.user_number, info.address, info.foods, info.type_payment_name,
+                info.disocunt_txt, info.disocunt_amount, info.area_price, info.tax, info.must_pay, info.secretary_name, info.created_date, info.created_time);
+        }
+
+        /// <summary>
+        /// Prints an order saved by the local panel like an online one, under its new offline code.
+        /// </summary>
+        public void NewOfflineOrderToPrint(string body, UInt32 orderID)
+        {
+            AllOrderInfo order = JsonConvert.DeserializeObject<AllOrderInfo>(body);
+            order.offline_order_id = (int)orderID;
+            printValue(order);
+        }
+
+        public void NewRegisteredOrder(OfflineOrder info)
+        {
+            addRowInvoker(dataGridView_registeredOrder, info.order_id, info.orderIdServer, info.message, info.branch_name, info.user_name, info.user_number, info.foods,
+                info.must_pay, info.created_date, info.created_time);
+        }
+
+        public void AddOfflineOrderToRegisteredOrder(OfflineOrder info)
+        {
+            if (offlineOrderRegistered == null)
+            {
+                offlineOrderRegistered = new List<OfflineOrder>();
+            }
+            offlineOrderRegistered.Add(info);
+            Helper.saveJsonToFile(Program.cachePath + Program.jsonOfflineOrderRegistered, JsonConvert.SerializeObject(offlineOrderRegistered));
+            NewRegisteredOrder(info);
+        }
+
+        /// <summary>
+        /// Removes one order from the pending file, which holds "key" : {order} pairs joined by
+        /// commas without the outer braces.
+        /// </summary>
+        public void DeleteFromOfflineOrderJson(string key)
+        {
+            Dictionary<string, object> orders = JsonConvert.DeserializeObject<Dictionary<string, object>>("{" + Helper.getTextFromFile(Program.cachePath + Program.jsonSaveOrder) + "}");
+            orders.Remove(key);
+            string json = JsonConvert.SerializeObject(orders);
+            Helper.saveJsonToFile(Program.cachePath + Program.jsonSaveOrder, json.Substring(1, json.Length - 2));
+        }
+
+        private void addRowInvoker(DataGridView grid, params object[] cells)
+        {
+            if (grid.InvokeRequired)
+            {
+                grid.BeginInvoke((MethodInvoker)(() =>
+                {
+                    grid.Rows.Add(cells);
+                }));
+            }
+            else
+            {
+                grid.Rows.Add(cells);
+            }
+        }
+
+        public DataGridView getApDGV()
+        {
+            return dgv_pos_ap;
+        }
+
+        public DataGridView getIrankishDGV()
+        {
+            return dgv_pos_irankish;
+        }
+
+        private void rb_active_pos_ap_CheckedChanged(object sender, EventArgs e)
+        {
+            if (rb_active_pos_ap.Checked)
+            {
+                Properties.Settings.Default.pos_activited = Helper.AllPos.AP;
+                Properties.Settings.Default.Save();
+            }
+        }
+
+        private void rb_active_pos_irankish_CheckedChanged(object sender, EventArgs e)
+        {
+            if (rb_active_pos_irankish.Checked)
+            {
+                Properties.Settings.Default.pos_activited = Helper.AllPos.IRAN_KISH;
+                Properties.Settings.Default.Save();
+            }
+        }
+
+        private void tb_AP_IP_TextChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pos_ap_ip = tb_AP_IP.Text;
+            Properties.Settings.Default.Save();
+        }
+
+        private void tb_AP_Port_TextChanged(object sender, EventArgs e)
+        {
+            int port;
+            if (int.TryParse(tb_AP_Port.Text, out port))
+            {
+                Properties.Settings.Default.pos_ap_port = port;
+                Properties.Settings.Default.Save();
+            }
+        }
+
+        private void btn_start_ap_Click(object sender, EventArgs e)
+        {
+            Program.localServer.aP.InitiateService();
+        }
+
+        private void tb_irankish_SerialNo_TextChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pos_irankish_serialno = tb_irankish_SerialNo.Text;
+            Properties.Settings.Default.Save();
+        }
+
+        private void tb_irankish_TerminalId_TextChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pos_irankish_terminal_id = tb_irankish_TerminalId.Text;
+            Properties.Settings.Default.Save();
+        }
+
+        private void tb_irankish_AcceptorId_TextChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pos_irankish_acceptor_id = tb_irankish_AcceptorId.Text;
+            Properties.Settings.Default.Save();
+        }
+
+        private void tb_irankish_IP_TextChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pos_irankish_ip = tb_irankish_IP.Text;
+            Properties.Settings.Default.Save();
+        }
+
+        private void tb_irankish_Port_TextChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pos_irankish_port = tb_irankish_Port.Text;
+            Properties.Settings.Default.Save();
+        }
+
+        private void btn_start_irankish_Click(object sender, EventArgs e)
+        {
+            Program.localServer.iranKish.InitiateService(true);
+        }
+
+        private void btn_playPagerVoice_Click(object sender, EventArgs e)
+        {
+            int number;
+            if (int.TryParse(tb_numberPagerVoice.Text, out number))
+            {
+                playVoicePager.Speak(number, btn_playPagerVoice, btn_playPagerVoicePlus1);
+            }
+        }
+
+        private void btn_playPagerVoicePlus1_Click(object sender, EventArgs e)
+        {
+            int number;
+            int.TryParse(tb_numberPagerVoice.Text, out number);
+            tb_numberPagerVoice.Text = (number + 1).ToString();
+            btn_playPagerVoice_Click(sender, e);
+        }
+
+        private void tb_numberPagerVoice_TextChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pager_number = tb_numberPagerVoice.Text;
+            Properties.Settings.Default.Save();
+        }
+
+        private void cb_playNumberSound_CheckedChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pager_play_number_sound = cb_playNumberSound.Checked;
+            Properties.Settings.Default.Save();
+        }
+
+        private void cb_hereYouAreAtLast_CheckedChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pager_play_here_you_are_at_last = cb_hereYouAreAtLast.Checked;
+            Properties.Settings.Default.Save();
+        }
+
+        private void cb_2secSpaceAtEnd_CheckedChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pager_play2sec_space_at_end = cb_2secSpaceAtEnd.Checked;
+            Properties.Settings.Default.Save();
+        }
+
+        private void cb_selectPagerAlarmDingAtFirst_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pager_select_sound_ding_at_first = cb_selectPagerAlarmDingAtFirst.Text;
+            Properties.Settings.Default.Save();
+        }
+
+        private void cb_selectVoiceDeliveryMan_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.pager_notif_sound_name = cb_selectVoiceDeliveryMan.Text;
+            Properties.Settings.Default.Save();
+        }
     }
 }

@@ -23,12 +23,44 @@ namespace printer_rest
 {
     public partial class Form1 : Form, printer_rest.utility.Helper.OfflineOrderInterFace
     {
+        Quobject.SocketIoClientDotNet.Client.Socket socket;
+        string mySystem = Properties.Settings.Default.my_system;
+        bool isSocketConnected = false;
+        int creatorId = 0;
+        bool okLoginAndCanGetOrder = false;
+        Dictionary<string, object> allOrdersJson;
+        List<OfflineOrder> offlineOrderRegistered;
+        List<NameValue> allConstant;
+        List<BranchInfo> allBranchs;
+        Dictionary<int, LocalBranchPrinters> allLocalBranchPrinters;
+        List<string> systemPrinters = new List<string>();
+        string folder_name = "printer_rest";
+        utility.PlayVoicePager playVoicePager = new utility.PlayVoicePager();
+        Dictionary<string, CallerId> callerIdInfos = new Dictionary<string, CallerId>();
+        bool ExitApplication = true;
+        bool isNuxtServerRun = false;
+        SecretaryVersion laseSecretaryReleaseKnow = new SecretaryVersion
+        {
+            version = Properties.Settings.Default.secretary_release_version,
+            version_code = Properties.Settings.Default.secretary_release_version_code
+        };
+
+        public Form1()
+        {
+            InitializeComponent();
+            cb_connectToInternet.Checked = Properties.Settings.Default.connect_internet;
+            readCallerIdIpSelection();
+            allOrdersJson = JsonConvert.DeserializeObject<Dictionary<string, object>>("{" + utility.Helper.getTextFromFile(Program.cachePath + Program.jsonSaveOrder) + "}");
+            offlineOrderRegistered = JsonConvert.DeserializeObject<List<OfflineOrder>>(utility.Helper.getTextFromFile(Program.cachePath + Program.jsonOfflineOrderRegistered));
+        }
+
 
         private void Form1_Load(object sender, EventArgs e)
         {
             Program.localServer.aP.setForm(this);
             Program.localServer.iranKish.setForm(this);
             Program.localServer.offlineOrderInterface = this;
+            Program.localServer.listBoxCallerId = listBoxCallerId;
             tabPage_installationOffline.Enabled = false;
             btn_active_manual_installation.Enabled = true;
             // Pending offline orders whose key does not parse as a UInt32 are skipped and not
@@ -111,10 +143,10 @@ namespace printer_rest
             cb_selectPagerAlarmDingAtFirst.Items.Add("");
             foreach (var item in fileNames)
             {
-                // Each entry has its four-character ".wav" extension cut off. The ding combo gets
+                // Each entry is the bare file name without its ".wav" extension. The ding combo gets
                 // a leading empty option, but the delivery-voice combo does not.
-                cb_selectPagerAlarmDingAtFirst.Items.Add(item.Remove(item.Length - 4));
-                cb_selectVoiceDeliveryMan.Items.Add(item.Remove(item.Length - 4));
+                cb_selectPagerAlarmDingAtFirst.Items.Add(Path.GetFileNameWithoutExtension(item));
+                cb_selectVoiceDeliveryMan.Items.Add(Path.GetFileNameWithoutExtension(item));
             }
             cb_selectVoiceDeliveryMan.Text = Properties.Settings.Default.pager_notif_sound_name;
             cb_selectPagerAlarmDingAtFirst.Text = Properties.Settings.Default.pager_select_sound_ding_at_first;
@@ -151,7 +183,7 @@ namespace printer_rest
             {
                 if (mySystem == "local")
                 {
-                    socket = Quobject.SocketIoClientDotNet.Client.IO.Socket("http://192.168.1.51:2055");
+                    socket = Quobject.SocketIoClientDotNet.Client.IO.Socket(Properties.Settings.Default.local_server_address);
                 }
                 else if (mySystem == "testi")
                 {
@@ -430,9 +462,10 @@ namespace printer_rest
             {
                 Directory.CreateDirectory(Program.cachePath);
             }
-            // The cache directory is created if needed, but the JSON file itself must already
-            // exist, otherwise ReadAllText throws.
-            Program.listCallerIdIP = JsonConvert.DeserializeObject<List<string>>(File.ReadAllText(Program.cachePath + Program.jsonCallerIdIpPath));
+            // The cache directory is created if needed; without the JSON file (a first start) the
+            // list stays empty.
+            if (File.Exists(Program.cachePath + Program.jsonCallerIdIpPath))
+                Program.listCallerIdIP = JsonConvert.DeserializeObject<List<string>>(File.ReadAllText(Program.cachePath + Program.jsonCallerIdIpPath));
         }
 
         private void fillGridCallerIdIpSelection()

@@ -17,6 +17,8 @@ namespace printer_rest.utility
 
         public Helper.OfflineOrderInterFace offlineOrderInterface = null;
 
+        public System.Windows.Forms.ListBox listBoxCallerId;
+
         public IranKish iranKish;
         public AP aP;
 
@@ -103,6 +105,8 @@ namespace printer_rest.utility
                     str = Form1.fixPhoneNumber(str);
 
                     this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].phone_number = str;
+                    if (listBoxCallerId != null)
+                        listBoxCallerId.Items.Add(str);
                 }
                 if (NewIndex == 3)//Hock On
                 {
