@@ -1,0 +1,92 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using printer_rest;
+using printer_rest.Properties;
+using Xunit;
+
+/// <summary>
+/// Starts the ordering server stand-in and then the program through its own Program.Main on a UI
+/// thread, pointed at the stand-in, as the README's start command does. The tests drive the open
+/// Form1 through its controls and handlers, and the local server over HTTP.
+/// </summary>
+public class App : IDisposable
+{
+    public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+    public static readonly string Events = Path.Combine(Path.GetTempPath(), "callerid-events.txt");
+    private static readonly HttpClient http = new HttpClient();
+    private readonly Process server;
+
+    public App()
+    {
+        File.WriteAllText(Events, "");
+        Environment.SetEnvironmentVariable("CALLERID_EVENTS", Events);
+        server = Process.Start(new ProcessStartInfo("node", Path.Combine(Root, "stubs/server/server.js")) { UseShellExecute = false });
+        WaitFor(() => Try(() => Get("http://127.0.0.1:2055/received")) != null);
+        Settings.Default.my_system = "local";
+        Settings.Default.local_server_address = "http://127.0.0.1:2055";
+        Settings.Default.Save();
+        var ui = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null)) { IsBackground = true };
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.Start();
+        WaitFor(() => Form != null && Form.IsHandleCreated && Form.Visible);
+    }
+
+    public Form1 Form => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => !f.IsDisposed);
+
+    /// <summary>Runs code on the form's UI thread.</summary>
+    public T Ui<T>(Func<Form1, T> action)
+    {
+        Form1 form = Form;
+        return (T)form.Invoke((Func<T>)(() => action(form)));
+    }
+
+    public void Ui(Action<Form1> action) => Ui<object>(form => { action(form); return null; });
+
+    public static T Get<T>(Form1 form, string name) =>
+        (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+    public static object Call(Form1 form, string name, params object[] args) =>
+        typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, args);
+
+    public static string Get(string url) => http.GetStringAsync(url).Result;
+
+    public static HttpResponseMessage Post(string url, string body) =>
+        http.PostAsync(url, new StringContent(body, Encoding.UTF8, "application/json")).Result;
+
+    public static void WaitFor(Func<bool> condition, int seconds = 20)
+    {
+        for (var clock = Stopwatch.StartNew(); !condition(); Thread.Sleep(200))
+        {
+            Assert.True(clock.Elapsed.TotalSeconds < seconds, "timed out");
+        }
+    }
+
+    public static T Try<T>(Func<T> get)
+    {
+        try { return get(); } catch (Exception) { return default(T); }
+    }
+
+    public void Dispose()
+    {
+        Program.isClose = true;
+        Ui(form =>
+        {
+            Call(form, "offSocket");
+            typeof(Form1).GetField("ExitApplication", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, false);
+            form.Close();
+        });
+        server.Kill();
+    }
+}
+
+[CollectionDefinition("app")]
+public class AppCollection : ICollectionFixture<App>
+{
+}

@@ -1,0 +1,14 @@
+#!/bin/sh
+# Builds the program, its stand-ins and the tests, then runs the tests under mono and Xvfb in a
+# fresh home folder (the program's settings and cache live there).
+set -e
+cd "$(dirname "$0")/.."
+(cd stubs/server && npm ci --no-audit --no-fund --silent)
+if command -v lpadmin >/dev/null; then
+  pgrep cupsd >/dev/null || cupsd
+  for p in PDF1 PDF2 PDF3; do lpadmin -p $p -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null; done
+fi
+dotnet build tests/printer_rest.Tests.csproj -nologo -v q
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+export HOME="$(mktemp -d)" MONO_IOMAP=all
+xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" tests/bin/Debug/net48/printer_rest.Tests.dll -parallel none "$@"
