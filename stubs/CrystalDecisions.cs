@@ -10,12 +10,12 @@ using System.Linq;
 
 namespace CrystalDecisions.Shared
 {
-    /// <summary>The text lines of one report, as the stand-in prints them.</summary>
+    /// <summary>The text lines of one data row, a property a line, as the stand-in prints them.</summary>
     internal static class ReportLines
     {
         public static string Row(object row)
         {
-            return string.Join("  ", row.GetType().GetProperties().Select(p => p.Name + ": " + p.GetValue(row, null)));
+            return "----\n" + string.Join("\n", row.GetType().GetProperties().Select(p => p.Name + ": " + p.GetValue(row, null)));
         }
     }
 }
@@ -44,7 +44,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         public void PrintToPrinter(PrinterSettings printerSettings, PageSettings pageSettings, bool reformatReport)
         {
             var lines = new Queue<string>(parameters.Select(p => p.Key + ": " + p.Value)
-                .SelectMany(line => line.Split('\n')).Concat(rows));
+                .Concat(rows).SelectMany(line => line.Split('\n')));
             using (var document = new PrintDocument())
             using (var font = new Font(FontFamily.GenericSansSerif, 9))
             {

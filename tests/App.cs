@@ -29,13 +29,17 @@ public class App : IDisposable
         Environment.SetEnvironmentVariable("CALLERID_EVENTS", Events);
         server = Process.Start(new ProcessStartInfo("node", Path.Combine(Root, "stubs/server/server.js")) { UseShellExecute = false });
         WaitFor(() => Try(() => Get("http://127.0.0.1:2055/received")) != null);
+        Directory.CreateDirectory(Program.cachePath);
+        File.WriteAllText(Program.cachePath + Program.jsonAllPrinterSetting,
+            "{\"1\":{\"branchId\":1,\"branchName\":\"b1\",\"senderPrinter\":\"PDF1\",\"selfCommingPrinter\":\"PDF1\",\"kitchen1Printer\":\"PDF2\",\"kitchen2Printer\":\"PDF3\"}}");
         Settings.Default.my_system = "local";
         Settings.Default.local_server_address = "http://127.0.0.1:2055";
         Settings.Default.Save();
         var ui = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null)) { IsBackground = true };
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
-        WaitFor(() => Form != null && Form.IsHandleCreated && Form.Visible);
+        WaitFor(() => Form != null && Form.IsHandleCreated);
+        Ui(form => form.Visible); // answered once Form1_Load has run
     }
 
     public Form1 Form => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => !f.IsDisposed);
@@ -55,6 +59,10 @@ public class App : IDisposable
     public static object Call(Form1 form, string name, params object[] args) =>
         typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, args);
 
+    /// <summary>Clicks a button as a user does, also on a tab page that is not shown.</summary>
+    public static void Click(Form1 form, string button) =>
+        typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<Button>(form, button), new object[] { EventArgs.Empty });
+
     public static string Get(string url) => http.GetStringAsync(url).Result;
 
     public static HttpResponseMessage Post(string url, string body) =>
@@ -72,6 +80,46 @@ public class App : IDisposable
     {
         try { return get(); } catch (Exception) { return default(T); }
     }
+
+    /// <summary>Logs in with the stand-in's account unless the open form is logged in.</summary>
+    public void LogIn()
+    {
+        if (Ui(form => Get<int>(form, "creatorId")) != 0)
+            return;
+        Ui(form =>
+        {
+            Get<TextBox>(form, "textBoxLogin").Text = "09120000001";
+            Get<TextBox>(form, "textBoxPassword").Text = "123456";
+            Get<Button>(form, "btn_login").PerformClick();
+        });
+        WaitFor(() => Ui(form => Get<int>(form, "creatorId")) == 7);
+    }
+
+    /// <summary>Closes the form as the internet switch does and waits for Program to open the next one.</summary>
+    public void Reopen(Action<Form1> close)
+    {
+        Form1 old = Form;
+        Ui(close);
+        WaitFor(() => Form != null && Form != old && Form.IsHandleCreated);
+        Ui(form => form.Visible);
+    }
+
+    public static readonly string PdfDir = Environment.GetEnvironmentVariable("CUPS_PDF_DIR") ?? "/root/PDF";
+
+    /// <summary>Waits for count new PDFs from the CUPS PDF printers and returns their text.</summary>
+    public static string[] Printed(string[] before, int count)
+    {
+        string[] added = null;
+        WaitFor(() => (added = Directory.GetFiles(PdfDir, "*.pdf").Except(before).ToArray()).Length >= count, 40);
+        Thread.Sleep(1000);
+        return Directory.GetFiles(PdfDir, "*.pdf").Except(before).Select(pdf =>
+        {
+            var text = Process.Start(new ProcessStartInfo("pdftotext", $"\"{pdf}\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            return text.StandardOutput.ReadToEnd();
+        }).ToArray();
+    }
+
+    public static string[] Pdfs() => Directory.Exists(PdfDir) ? Directory.GetFiles(PdfDir, "*.pdf") : new string[0];
 
     public void Dispose()
     {

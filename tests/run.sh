@@ -10,5 +10,6 @@ if command -v lpadmin >/dev/null; then
 fi
 dotnet build tests/printer_rest.Tests.csproj -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-export HOME="$(mktemp -d)" MONO_IOMAP=all
-xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" tests/bin/Debug/net48/printer_rest.Tests.dll -parallel none "$@"
+export CUPS_PDF_DIR="$(getent passwd "$(id -un)" | cut -d: -f6)/PDF"
+export HOME="$(mktemp -d)" MONO_IOMAP=all PATH="$PWD/stubs:$PWD/stubs/server/node_modules/.bin:$PATH"
+xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" tests/bin/Debug/net48/printer_rest.Tests.dll -parallel none -noshadow "$@"

@@ -1,0 +1,43 @@
+using System.Windows.Forms;
+using printer_rest;
+using printer_rest.Properties;
+using Xunit;
+
+[Collection("app")]
+public class PanelTests
+{
+    private readonly App app;
+
+    public PanelTests(App app)
+    {
+        this.app = app;
+    }
+
+    private string Text(string control) => app.Ui(form => App.Get<Control>(form, control).Text);
+
+    [Fact]
+    public void NewVersionAtLoginIsInstalledServedAndKeptButNotFromAMissingZip()
+    {
+        app.LogIn();
+        App.WaitFor(() => App.Try(() => App.Get("http://127.0.0.1:60126/"))?.Contains("js/app.js") == true, 40);
+        Assert.Contains("offline panel", App.Get("http://127.0.0.1:60126/js/app.js"));
+        Assert.Equal(1, Settings.Default.secretary_release_version_code);
+        app.Reopen(form => App.Get<CheckBox>(form, "cb_connectToInternet").Checked = false);
+        Assert.Equal("1.0.0", Text("lbl_dist_version"));
+        app.Reopen(form => App.Get<CheckBox>(form, "cb_connectToInternet").Checked = true);
+
+        app.Ui(form => App.Click(form, "btn_runOfflineSystem"));
+        Assert.Equal("توقف سرور", Text("btn_runOfflineSystem"));
+        Assert.Equal("cmd.exe", Program.processStartNuxt.StartInfo.FileName);
+        app.Ui(form => App.Click(form, "btn_runOfflineSystem"));
+        Assert.Equal("اجرا سرور", Text("btn_runOfflineSystem"));
+        App.WaitFor(() => Program.processStartNuxt.HasExited);
+
+        app.LogIn();
+        App.Post("http://127.0.0.1:2055/emit/has_new_version", @"{""version"":""2.0.0"",""version_code"":2,""file_url"":""http://127.0.0.1:2055/missing.zip""}");
+        App.WaitFor(() => Text("lbl_autoInstallerOfflineOrder").Contains("2.0.0"));
+        App.WaitFor(() => !app.Ui(form => App.Get<ProgressBar>(form, "progressBar_download").Visible));
+        Assert.Equal(1, Settings.Default.secretary_release_version_code);
+        Assert.Equal("1.0.0", Text("lbl_dist_version"));
+    }
+}
