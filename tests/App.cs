@@ -130,7 +130,8 @@ public class App : IDisposable
             typeof(Form1).GetField("ExitApplication", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, false);
             form.Close();
         });
-        server.Kill();
+        if (!server.HasExited)
+            server.Kill();
     }
 }
 

@@ -30,9 +30,8 @@ public class OrderTests
         Assert.Contains("Rezaei", receipt);
         Assert.Contains("SumAllPrice: 20000", receipt);
         Assert.Contains("pAll: 28,000", receipt);
-        string kitchen1 = Assert.Single(printed, text => text.Contains("Pizza") && text.Contains("pNameKitchen"));
-        Assert.Contains("pOtherFood: Salad", kitchen1);
-        Assert.Single(printed, text => text.Contains("pOtherFood: Pizza"));
+        Assert.Contains("Name: Pizza", Assert.Single(printed, text => text.Contains("pOtherFood: Salad")));
+        Assert.Contains("Name: Salad", Assert.Single(printed, text => text.Contains("pOtherFood: Pizza")));
         App.WaitFor(() => App.Get("http://127.0.0.1:2055/received").Contains("\"print_this_order\",\"data\":{\"order_id\":5501,\"user_id\":7}"));
     }
 
