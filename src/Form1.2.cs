@@ -1150,9 +1150,9 @@ namespace printer_rest
 
         private void addRowInvoker(DataGridView grid, params object[] cells)
         {
-            if (grid.InvokeRequired)
+            if (InvokeRequired)
             {
-                grid.BeginInvoke((MethodInvoker)(() =>
+                BeginInvoke((MethodInvoker)(() =>
                 {
                     grid.Rows.Add(cells);
                 }));

@@ -48,6 +48,10 @@ namespace printer_rest
         public Form1()
         {
             InitializeComponent();
+            // The socket and local server threads fill these grids through InvokeRequired, which
+            // Mono answers true only once the grid's own handle exists; they sit on tabs not shown yet.
+            IntPtr handle = dgv_brach_printing.Handle;
+            handle = dataGridView_offlineOrder.Handle;
             cb_connectToInternet.Checked = Properties.Settings.Default.connect_internet;
             readCallerIdIpSelection();
             allOrdersJson = JsonConvert.DeserializeObject<Dictionary<string, object>>("{" + utility.Helper.getTextFromFile(Program.cachePath + Program.jsonSaveOrder) + "}");
@@ -326,17 +330,18 @@ namespace printer_rest
                             }
 
                             // The grid row is found by its key in column 0. Only the first match
-                            // is removed. When removal is marshalled to the UI thread, the
-                            // captured i is still correct because the loop breaks immediately.
+                            // is removed. When removal is marshalled to the UI thread, the row
+                            // itself is removed, since an earlier removal may still shift the indexes.
                             for (int i = 0; i < dataGridView_offlineOrder.Rows.Count; i++)
                             {
                                 if (dataGridView_offlineOrder.Rows[i].Cells[0].Value.ToString() == listOrder.key)
                                 {
                                     if (dataGridView_offlineOrder.InvokeRequired)
                                     {
+                                        DataGridViewRow row = dataGridView_offlineOrder.Rows[i];
                                         dataGridView_offlineOrder.BeginInvoke((MethodInvoker)(() =>
                                         {
-                                            dataGridView_offlineOrder.Rows.RemoveAt(i);
+                                            dataGridView_offlineOrder.Rows.Remove(row);
                                             dataGridView_offlineOrder.Update();
                                         }));
                                         break;

@@ -54,7 +54,7 @@ public class OfflineOrderTests
         app.LogIn();
         App.WaitFor(() => RowsWithKey(app, "dataGridView_registeredOrder", second) == 1);
         Assert.Equal(1, RowsWithKey(app, "dataGridView_registeredOrder", first));
-        Assert.Equal(0, RowsWithKey(app, "dataGridView_offlineOrder", first) + RowsWithKey(app, "dataGridView_offlineOrder", second));
+        App.WaitFor(() => RowsWithKey(app, "dataGridView_offlineOrder", first) + RowsWithKey(app, "dataGridView_offlineOrder", second) == 0);
         Assert.Equal("", File.ReadAllText(Program.cachePath + Program.jsonSaveOrder));
         Assert.Equal("سفارش ثبت شد", app.Ui(form => App.Get<DataGridView>(form, "dataGridView_registeredOrder").Rows.Cast<DataGridViewRow>()
             .First(r => r.Cells[0].Value.ToString() == second).Cells[2].Value));
