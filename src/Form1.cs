@@ -48,10 +48,13 @@ namespace printer_rest
         public Form1()
         {
             InitializeComponent();
-            // The socket and local server threads fill these grids through InvokeRequired, which
-            // Mono answers true only once the grid's own handle exists; they sit on tabs not shown yet.
+            // The socket, local server and pager threads reach these controls through InvokeRequired,
+            // which Mono answers true only once the control's own handle exists; they sit on tabs not
+            // shown yet.
             IntPtr handle = dgv_brach_printing.Handle;
             handle = dataGridView_offlineOrder.Handle;
+            handle = btn_playPagerVoice.Handle;
+            handle = btn_playPagerVoicePlus1.Handle;
             cb_connectToInternet.Checked = Properties.Settings.Default.connect_internet;
             readCallerIdIpSelection();
             allOrdersJson = JsonConvert.DeserializeObject<Dictionary<string, object>>("{" + utility.Helper.getTextFromFile(Program.cachePath + Program.jsonSaveOrder) + "}");
@@ -185,17 +188,25 @@ namespace printer_rest
 
             if (Properties.Settings.Default.connect_internet)
             {
+                // Each opening of the form closes its socket at the end (offSocket), so the next
+                // one needs its own connection, not the closed one the library keeps for the address.
+                // WebSocket from the start: an emit made while the library upgrades from polling can be lost.
+                var socketOptions = new Quobject.SocketIoClientDotNet.Client.IO.Options
+                {
+                    ForceNew = true,
+                    Transports = System.Collections.Immutable.ImmutableList.Create(WebSocket.NAME)
+                };
                 if (mySystem == "local")
                 {
-                    socket = Quobject.SocketIoClientDotNet.Client.IO.Socket(Properties.Settings.Default.local_server_address);
+                    socket = Quobject.SocketIoClientDotNet.Client.IO.Socket(Properties.Settings.Default.local_server_address, socketOptions);
                 }
                 else if (mySystem == "testi")
                 {
-                    socket = Quobject.SocketIoClientDotNet.Client.IO.Socket("https://api-test.example");
+                    socket = Quobject.SocketIoClientDotNet.Client.IO.Socket("https://api-test.example", socketOptions);
                 }
                 else if (mySystem == "asli")
                 {
-                    socket = Quobject.SocketIoClientDotNet.Client.IO.Socket("https://api.example");
+                    socket = Quobject.SocketIoClientDotNet.Client.IO.Socket("https://api.example", socketOptions);
                 }
 
                 socket.On(Quobject.SocketIoClientDotNet.Client.Socket.EVENT_CONNECT, () =>

@@ -39,8 +39,11 @@ public class App : IDisposable
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
         WaitFor(() => Form != null && Form.IsHandleCreated);
-        Ui(form => form.Visible); // answered once Form1_Load has run
+        Loaded();
     }
+
+    /// <summary>Waits until Form1_Load has made the socket (or runs without internet).</summary>
+    private void Loaded() => WaitFor(() => Ui(form => !Settings.Default.connect_internet || Get<object>(form, "socket") != null));
 
     public Form1 Form => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => !f.IsDisposed);
 
@@ -90,7 +93,7 @@ public class App : IDisposable
         {
             Get<TextBox>(form, "textBoxLogin").Text = "09120000001";
             Get<TextBox>(form, "textBoxPassword").Text = "123456";
-            Get<Button>(form, "btn_login").PerformClick();
+            Click(form, "btn_login");
         });
         WaitFor(() => Ui(form => Get<int>(form, "creatorId")) == 7);
     }
@@ -101,7 +104,7 @@ public class App : IDisposable
         Form1 old = Form;
         Ui(close);
         WaitFor(() => Form != null && Form != old && Form.IsHandleCreated);
-        Ui(form => form.Visible);
+        Loaded();
     }
 
     public static readonly string PdfDir = Environment.GetEnvironmentVariable("CUPS_PDF_DIR") ?? "/root/PDF";

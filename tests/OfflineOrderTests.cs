@@ -50,7 +50,7 @@ public class OfflineOrderTests
     {
         app.LogIn();
         string first = (string)JObject.Parse(Save())["orderCode"], second = (string)JObject.Parse(Save())["orderCode"];
-        app.Reopen(form => App.Get<Button>(form, "btn_logout").PerformClick());
+        app.Reopen(form => App.Click(form, "btn_logout"));
         app.LogIn();
         App.WaitFor(() => RowsWithKey(app, "dataGridView_registeredOrder", second) == 1);
         Assert.Equal(1, RowsWithKey(app, "dataGridView_registeredOrder", first));

@@ -15,14 +15,14 @@ public class SessionTests
     public void LogoutReopensThenLoginChecksInputRefusesAndLogsInByEnter()
     {
         app.LogIn();
-        app.Reopen(form => App.Get<Button>(form, "btn_logout").PerformClick());
+        app.Reopen(form => App.Click(form, "btn_logout"));
         App.WaitFor(() => app.Ui(form => App.Get<Label>(form, "labelStatus").Text) == "\nلطفا وارد شوید");
 
         app.Ui(form =>
         {
             App.Get<TextBox>(form, "textBoxLogin").Text = "09120";
             App.Get<TextBox>(form, "textBoxPassword").Text = "123456";
-            App.Get<Button>(form, "btn_login").PerformClick();
+            App.Click(form, "btn_login");
         });
         Assert.Equal("لطفا فیلدهای بالا را درست وارد کنید.", app.Ui(form => App.Get<Label>(form, "labelLoginStatus").Text));
 
@@ -30,7 +30,7 @@ public class SessionTests
         {
             App.Get<TextBox>(form, "textBoxLogin").Text = "09120000001";
             App.Get<TextBox>(form, "textBoxPassword").Text = "wrong1";
-            App.Get<Button>(form, "btn_login").PerformClick();
+            App.Click(form, "btn_login");
         });
         App.WaitFor(() => app.Ui(form => App.Get<Label>(form, "labelLoginStatus").Text) == "نام کاربری یا رمز عبور اشتباه است");
 
