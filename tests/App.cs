@@ -66,6 +66,22 @@ public class App : IDisposable
     public static void Click(Form1 form, string button) =>
         typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<Button>(form, button), new object[] { EventArgs.Empty });
 
+    /// <summary>Runs an action that shows a message box, answers the box and returns its text.</summary>
+    public string Answer(Action<Form1> action, DialogResult answer)
+    {
+        Form1 form = Form;
+        form.BeginInvoke((MethodInvoker)(() => action(form)));
+        Form box = null;
+        WaitFor(() => (box = Try(() => Application.OpenForms.OfType<Form>().FirstOrDefault(f => !(f is Form1)))) != null);
+        return (string)box.Invoke((Func<string>)(() =>
+        {
+            string text = string.Join(" ", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+            box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == answer.ToString()).PerformClick();
+            return text;
+        }));
+    }
+
     public static string Get(string url) => http.GetStringAsync(url).Result;
 
     public static HttpResponseMessage Post(string url, string body) =>

@@ -93,10 +93,7 @@ public class DeviceTests
         Assert.NotEqual(first, Pay(app, "dgv_pos_irankish", rows + 2).Cells[2].Value);
 
         app.Ui(form => App.Get<TextBox>(form, "tb_irankish_Port").Text = "abc");
-        app.Form.BeginInvoke((MethodInvoker)(() => App.Click(app.Form, "btn_start_irankish")));
-        Form box = null;
-        App.WaitFor(() => (box = App.Try(() => System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<Form>(Application.OpenForms), f => !(f is Form1)))) != null);
-        box.Invoke((MethodInvoker)box.Close);
+        Assert.Contains("Exception : Input string was not in a correct format.", app.Answer(form => App.Click(form, "btn_start_irankish"), DialogResult.OK));
         Assert.False(Settings.Default.pos_irankish_auto_init);
     }
 

@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using printer_rest;
 using System.Windows.Forms;
 using Xunit;
 
@@ -61,6 +63,21 @@ public class OrderTests
         Assert.Equal("\nاجرا بدون اینترنت", app.Ui(form => App.Get<Label>(form, "labelStatus").Text));
         Assert.Equal("PDF3", app.Ui(form => App.Get<DataGridView>(form, "dgv_brach_printing").Rows.Cast<DataGridViewRow>()
             .Single(r => r.Cells[5].Value.ToString() == "2").Cells[3].Value));
+        app.Reopen(form => App.Get<CheckBox>(form, "cb_connectToInternet").Checked = true);
+    }
+
+    [Fact]
+    public void DeletePrinterInfoAsksThenClearsThemAndReopens()
+    {
+        string path = Program.cachePath + Program.jsonAllPrinterSetting, printers = File.ReadAllText(path);
+        Form1 old = app.Form;
+        Assert.Contains("آیا از پاک کردن جدول اطمینان دارید؟", app.Answer(form => App.Click(form, "delete_printer_info"), DialogResult.Yes));
+        App.WaitFor(() => app.Form != null && app.Form != old);
+        Assert.Equal("{}", File.ReadAllText(path));
+        Assert.Null(app.Ui(form => App.Get<DataGridView>(form, "dgv_brach_printing").Rows[0].Cells[1].Value));
+
+        File.WriteAllText(path, printers);
+        app.Reopen(form => App.Get<CheckBox>(form, "cb_connectToInternet").Checked = false);
         app.Reopen(form => App.Get<CheckBox>(form, "cb_connectToInternet").Checked = true);
     }
 }
