@@ -6,6 +6,7 @@ cd "$(dirname "$0")/.."
 (cd stubs/server && npm ci --no-audit --no-fund --silent)
 if command -v lpadmin >/dev/null; then
   pgrep cupsd >/dev/null || cupsd
+  for i in 1 2 3 4 5 6 7 8 9 10; do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
   for p in PDF1 PDF2 PDF3; do lpadmin -p $p -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null; done
 fi
 dotnet build tests/printer_rest.Tests.csproj -nologo -v q
