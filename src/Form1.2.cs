@@ -1100,6 +1100,12 @@ namespace printer_rest
 
         private void btn_manual_installation_Click(object sender, EventArgs e)
         {
+            // Before a login or has_new_version the server has named no file to install.
+            if (laseSecretaryReleaseKnow.file_url == null)
+            {
+                lbl_autoInstallerOfflineOrder.Text = "نسخه ای برای نصب دریافت نشده است";
+                return;
+            }
             AutoDownloadAndInstallSecretaryPanel();
         }
 

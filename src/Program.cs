@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using printer_rest.utility;
@@ -18,7 +19,8 @@ namespace printer_rest
         public static string jsonAllBranchs = "all_branchs.json";
         public static string jsonAllPrinterSetting = "all_printer_setting.json";
         public static string jsonCallerIdIpPath = "caller_id_ip.json";
-        public static string localNuxtServer = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Rnad\Zoodpaz\dist\";
+        // Also a started process's working folder, which takes only the system's own separators.
+        public static string localNuxtServer = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Rnad", "Zoodpaz", "dist") + Path.DirectorySeparatorChar;
 
         public static List<string> listCallerIdIP = new List<string>();
         public static Process processStartNuxt = new Process();
