@@ -378,8 +378,8 @@ namespace printer_rest
                 if (selectPringer == null || selectPringer == "")
                 {
 
-                    // The loop ends at the first kitchen whose printer is not configured.
-                    break;
+                    // A kitchen whose printer is not configured is skipped.
+                    continue;
                 }
                 printersetting.PrinterName = selectPringer;
                 pageSettings = printersetting.DefaultPageSettings;
@@ -475,7 +475,7 @@ namespace printer_rest
                 if (selectPringer == null || selectPringer == "")
                 {
 
-                    break;
+                    continue;
                 }
                 printersetting.PrinterName = selectPringer;
                 pageSettings = printersetting.DefaultPageSettings;
@@ -717,11 +717,10 @@ namespace printer_rest
                 phone_number = "0" + phone_number;
             }else if (phone_number.StartsWith("+98"))
             {
-                // Replace acts on every occurrence, not only the prefix.
-                phone_number = phone_number.Replace("+98","0");
+                phone_number = "0" + phone_number.Substring(3);
             }else if (phone_number.StartsWith("0098"))
             {
-                phone_number = phone_number.Replace("0098", "0");
+                phone_number = "0" + phone_number.Substring(4);
             }
 
             if(phone_number.Length != 11)
@@ -952,7 +951,8 @@ namespace printer_rest
 
         private void listBoxCallerId_DoubleClick(object sender, EventArgs e)
         {
-            Clipboard.SetText(fixPhoneNumber(((ListBox)sender).SelectedItem.ToString()));
+            if (((ListBox)sender).SelectedItem != null)
+                Clipboard.SetText(fixPhoneNumber(((ListBox)sender).SelectedItem.ToString()));
         }
         public void ExecuteAsAdmin(string fileName)
         {
@@ -981,6 +981,9 @@ namespace printer_rest
             Program.processStartNuxt.StartInfo.FileName = "cmd.exe";
             Program.processStartNuxt.StartInfo.Arguments = "/c http-server ./ --port 60126";
             Program.processStartNuxt.Start();
+            // The server writes a line for each request; unread, the pipes fill and stop it.
+            Program.processStartNuxt.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
+            Program.processStartNuxt.StandardError.BaseStream.CopyToAsync(Stream.Null);
 
             setStartTextBtnForServer(btn_runOfflineSystem, ref isNuxtServerRun);
         }

@@ -212,8 +212,8 @@ namespace printer_rest
                 socket.On(Quobject.SocketIoClientDotNet.Client.Socket.EVENT_CONNECT, () =>
                 {
                     isSocketConnected = true;
-                    labelStatus.BackColor = Color.Teal;
-                    cb_connectToInternet.BackColor = Color.Teal;
+                    setBackColorInvoker(labelStatus, Color.Teal);
+                    setBackColorInvoker(cb_connectToInternet, Color.Teal);
                     setTextLableInvoker(labelStatus, "\nدرحال برقراری ارتباط");
 
                     string jsonSendLogin = Base64Encode(JsonConvert.SerializeObject(new UserPrinter
@@ -229,16 +229,16 @@ namespace printer_rest
                 socket.On(Quobject.SocketIoClientDotNet.Client.Socket.EVENT_CONNECT_ERROR, () =>
                 {
                     isSocketConnected = false;
-                    labelStatus.BackColor = Color.Crimson;
-                    cb_connectToInternet.BackColor = Color.Crimson;
+                    setBackColorInvoker(labelStatus, Color.Crimson);
+                    setBackColorInvoker(cb_connectToInternet, Color.Crimson);
                     setTextLableInvoker(labelStatus, "\nخطا در برقراری ارتباط");
                 });
 
                 socket.On(Quobject.SocketIoClientDotNet.Client.Socket.EVENT_CONNECT_TIMEOUT, () =>
                 {
                     isSocketConnected = false;
-                    labelStatus.BackColor = Color.Crimson;
-                    cb_connectToInternet.BackColor = Color.Crimson;
+                    setBackColorInvoker(labelStatus, Color.Crimson);
+                    setBackColorInvoker(cb_connectToInternet, Color.Crimson);
                     setTextLableInvoker(labelStatus, "\nپایان زمان ارسال");
                 });
 
@@ -291,23 +291,23 @@ namespace printer_rest
                                 string jsonSendLogin = JsonConvert.SerializeObject(userPrinter);
                                 socket.Emit("get_user_info_login_in_printer", jsonSendLogin);
 
-                                labelStatus.BackColor = Color.Teal;
-                                cb_connectToInternet.BackColor = Color.Teal;
+                                setBackColorInvoker(labelStatus, Color.Teal);
+                                setBackColorInvoker(cb_connectToInternet, Color.Teal);
                                 setTextLableInvoker(labelStatus, "\nدر حال ورود خودکار");
                             }
                         }
                         else
                         {
-                            labelStatus.BackColor = Color.Teal;
-                            cb_connectToInternet.BackColor = Color.Teal;
+                            setBackColorInvoker(labelStatus, Color.Teal);
+                            setBackColorInvoker(cb_connectToInternet, Color.Teal);
                             setTextLableInvoker(labelStatus, "\nلطفا وارد شوید");
                         }
                     }
                     else
                     {
                         sendOfflineOrderToServer();
-                        labelStatus.BackColor = Color.Green;
-                        cb_connectToInternet.BackColor = Color.Green;
+                        setBackColorInvoker(labelStatus, Color.Green);
+                        setBackColorInvoker(cb_connectToInternet, Color.Green);
                         setTextLableInvoker(labelStatus, "\nاتصال بر قرار است");
                     }
                 });
@@ -392,8 +392,8 @@ namespace printer_rest
                                 AutoDownloadAndInstallSecretaryPanel();
                             }
 
-                            labelStatus.BackColor = Color.Green;
-                            cb_connectToInternet.BackColor = Color.Green;
+                            setBackColorInvoker(labelStatus, Color.Green);
+                            setBackColorInvoker(cb_connectToInternet, Color.Green);
                             setTextLableInvoker(labelStatus, "\nاتصال بر قرار است");
 
                             setTextLableInvoker(textBoxLogin, getInfologinSec.info.name + " " + getInfologinSec.info.family);
@@ -510,6 +510,21 @@ namespace printer_rest
             else
             {
                 lable.Text = text;
+            }
+        }
+
+        private void setBackColorInvoker(Control lable, Color color)
+        {
+            if (lable.InvokeRequired)
+            {
+                lable.BeginInvoke((MethodInvoker)(() =>
+                {
+                    lable.BackColor = color;
+                }));
+            }
+            else
+            {
+                lable.BackColor = color;
             }
         }
 
@@ -1006,6 +1021,7 @@ namespace printer_rest
                 {
                     bt.Save(pic_qrcode_path);
                 }
+                bt.Dispose();
                 return pic_qrcode_path;
             }
         }

@@ -20,11 +20,15 @@ public class App : IDisposable
 {
     public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
     public static readonly string Events = Path.Combine(Path.GetTempPath(), "callerid-events.txt");
-    private static readonly HttpClient http = new HttpClient();
+    // No kept-alive connections: processes that Mono starts (the pager's sound pipes) inherit the
+    // server's end of them, so one the server has dropped looks open and never answers.
+    private static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(30), DefaultRequestHeaders = { ConnectionClose = true } };
     private readonly Process server;
 
     public App()
     {
+        // Controls touched off the UI thread throw, as under a debugger on Windows.
+        Control.CheckForIllegalCrossThreadCalls = true;
         File.WriteAllText(Events, "");
         Environment.SetEnvironmentVariable("CALLERID_EVENTS", Events);
         server = Process.Start(new ProcessStartInfo("node", Path.Combine(Root, "stubs/server/server.js")) { UseShellExecute = false });
@@ -38,7 +42,9 @@ public class App : IDisposable
         var ui = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null)) { IsBackground = true };
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
-        WaitFor(() => Form != null && Form.IsHandleCreated);
+        // Mono gives a form its thread only after Form1_Load, which runs while the handle is made;
+        // until then Invoke would run the tests' code on their own thread, beside Form1_Load.
+        WaitFor(() => Form != null && Form.InvokeRequired);
         Loaded();
     }
 
@@ -100,7 +106,7 @@ public class App : IDisposable
         try { return get(); } catch (Exception) { return default(T); }
     }
 
-    /// <summary>Logs in with the stand-in's account unless the open form is logged in.</summary>
+    /// <summary>Logs in with the stand-in's account unless the open form is logged in, and waits for the branch events.</summary>
     public void LogIn()
     {
         if (Ui(form => Get<int>(form, "creatorId")) != 0)
@@ -111,7 +117,7 @@ public class App : IDisposable
             Get<TextBox>(form, "textBoxPassword").Text = "123456";
             Click(form, "btn_login");
         });
-        WaitFor(() => Ui(form => Get<int>(form, "creatorId")) == 7);
+        WaitFor(() => Ui(form => Get<int>(form, "creatorId") == 7 && Get<Quobject.SocketIoClientDotNet.Client.Socket>(form, "socket").HasListeners("new_order_1")));
     }
 
     /// <summary>Closes the form as the internet switch does and waits for Program to open the next one.</summary>
@@ -119,7 +125,7 @@ public class App : IDisposable
     {
         Form1 old = Form;
         Ui(close);
-        WaitFor(() => Form != null && Form != old && Form.IsHandleCreated);
+        WaitFor(() => Form != null && Form != old && Form.InvokeRequired);
         Loaded();
     }
 

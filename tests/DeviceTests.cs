@@ -51,6 +51,8 @@ public class DeviceTests
         Assert.Equal("09121234567", app.Ui(form =>
         {
             var list = App.Get<ListBox>(form, "listBoxCallerId");
+            list.SelectedItem = null;
+            App.Call(form, "listBoxCallerId_DoubleClick", list, System.EventArgs.Empty);
             list.SelectedItem = "09121234567";
             App.Call(form, "listBoxCallerId_DoubleClick", list, System.EventArgs.Empty);
             return Clipboard.GetText();
@@ -111,5 +113,7 @@ public class DeviceTests
         Assert.Equal(1024, Settings.Default.pos_ap_port);
         DataGridViewRow row = Pay(app, "dgv_pos_ap", 1);
         Assert.Equal(new object[] { "77", true, "15,000", "1024" }, new[] { row.Cells[0].Value, row.Cells[1].Value, row.Cells[4].Value, row.Cells[5].Value });
+        Assert.Equal(HttpStatusCode.BadRequest, App.Post("http://localhost:60124/posbank", "").StatusCode);
+        Assert.NotNull(App.Get("http://localhost:60124/callerid"));
     }
 }

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using printer_rest;
@@ -43,6 +44,10 @@ public class OfflineOrderTests
         var error = Assert.Throws<WebException>(() => request.GetResponse());
         Assert.Equal(HttpStatusCode.BadRequest, ((HttpWebResponse)error.Response).StatusCode);
         Assert.Contains("اطلاعات ارسالی خالی است", new StreamReader(error.Response.GetResponseStream()).ReadToEnd());
+
+        string orders = File.ReadAllText(Program.cachePath + Program.jsonSaveOrder);
+        Assert.Equal(HttpStatusCode.BadRequest, App.Post("http://localhost:60124/saveOrder", "{\"branch_id\":").StatusCode);
+        Assert.Equal(orders, File.ReadAllText(Program.cachePath + Program.jsonSaveOrder));
     }
 
     [Fact]
@@ -64,6 +69,15 @@ public class OfflineOrderTests
         app.Reopen(form => App.Get<CheckBox>(form, "cb_connectToInternet").Checked = true);
     }
 
+    /// <summary>Asks for the user info as a page of the given origin does.</summary>
+    private static HttpResponseMessage FromPage(string origin)
+    {
+        var request = new HttpRequestMessage(HttpMethod.Get, "http://localhost:60124/userInfo");
+        request.Headers.Add("Origin", origin);
+        request.Headers.ConnectionClose = true;
+        return new HttpClient().SendAsync(request).Result;
+    }
+
     [Fact]
     public void PanelInfoIsKeptAndUserMobileSetsTheFirstOrderNumber()
     {
@@ -72,6 +86,10 @@ public class OfflineOrderTests
         App.Post("http://localhost:60124/setBranchInfo", @"{""branch"":1}");
         Assert.Equal(user, App.Get("http://localhost:60124/userInfo"));
         Assert.Equal(@"{""branch"":1}", App.Get("http://localhost:60124/branchInfo"));
+        HttpResponseMessage panel = FromPage("http://127.0.0.1:60126");
+        Assert.Equal(new[] { "http://127.0.0.1:60126" }, panel.Headers.GetValues("Access-Control-Allow-Origin"));
+        Assert.Equal(user, panel.Content.ReadAsStringAsync().Result);
+        Assert.Equal(HttpStatusCode.Forbidden, FromPage("http://other.example").StatusCode);
         Assert.StartsWith("123", (string)JObject.Parse(Save())["orderCode"]);
     }
 }

@@ -19,6 +19,25 @@ public class OrderTests
         ""order_user"":{""user_name"":""Ali"",""user_family"":""Rezaei"",""mobile"":""09121234567""},""address"":{""address"":""Street 5"",""area"":{""area_name"":""North""}},
         ""order_foods"":[{""count"":2,""price"":1000,""food"":{""name"":""Pizza"",""printer"":""KITCHEN1""}},{""count"":1,""price"":500,""food"":{""name"":""Salad"",""printer"":""KITCHEN2""}}]}";
 
+    private void Kitchen1(string printer) => app.Ui(form => App.Get<DataGridView>(form, "dgv_brach_printing").Rows.Cast<DataGridViewRow>()
+        .Single(r => r.Cells[5].Value.ToString() == "1").Cells[3].Value = printer);
+
+    /// <summary>Pushes an event while branch 1 has no kitchen 1 printer and returns what was printed.</summary>
+    private string[] WithoutKitchen1(string eventName, string body, int count)
+    {
+        Kitchen1("");
+        try
+        {
+            string[] before = App.Pdfs();
+            App.Post("http://127.0.0.1:2055/emit/" + eventName, body);
+            return App.Printed(before, count);
+        }
+        finally
+        {
+            Kitchen1("PDF2");
+        }
+    }
+
     [Fact]
     public void NewOrderPrintsReceiptAndOneTicketPerKitchenThenReportsIt()
     {
@@ -35,6 +54,9 @@ public class OrderTests
         Assert.Contains("Name: Pizza", Assert.Single(printed, text => text.Contains("pOtherFood: Salad")));
         Assert.Contains("Name: Salad", Assert.Single(printed, text => text.Contains("pOtherFood: Pizza")));
         App.WaitFor(() => App.Get("http://127.0.0.1:2055/received").Contains("\"print_this_order\",\"data\":{\"order_id\":5501,\"user_id\":7}"));
+
+        // Without a kitchen 1 printer, kitchen 2 still gets its ticket.
+        Assert.Contains("Name: Salad", Assert.Single(WithoutKitchen1("new_order_1", NewOrder, 2), text => text.Contains("pOtherFood: Pizza")));
     }
 
     [Fact]
@@ -46,6 +68,9 @@ public class OrderTests
             ""order_foods"":[{""count"":1,""price"":500,""food"":{""name"":""Salad"",""printer"":""KITCHEN2""}}]}");
         string[] printed = App.Printed(before, 2);
         Assert.Equal(2, printed.Count(text => text.Contains("pText: 5 - 502")));
+
+        Assert.Contains("pText: 5 - 503", Assert.Single(WithoutKitchen1("cancel_order_1", @"{""id"":5503,""branch_id"":1,""send_for_printer"":""PROVIDER"",
+            ""order_foods"":[{""count"":1,""price"":500,""food"":{""name"":""Salad"",""printer"":""KITCHEN2""}}]}", 1)));
     }
 
     [Fact]
@@ -72,7 +97,7 @@ public class OrderTests
         string path = Program.cachePath + Program.jsonAllPrinterSetting, printers = File.ReadAllText(path);
         Form1 old = app.Form;
         Assert.Contains("آیا از پاک کردن جدول اطمینان دارید؟", app.Answer(form => App.Click(form, "delete_printer_info"), DialogResult.Yes));
-        App.WaitFor(() => app.Form != null && app.Form != old);
+        App.WaitFor(() => app.Form != null && app.Form != old && app.Form.InvokeRequired);
         Assert.Equal("{}", File.ReadAllText(path));
         Assert.Null(app.Ui(form => App.Get<DataGridView>(form, "dgv_brach_printing").Rows[0].Cells[1].Value));
 

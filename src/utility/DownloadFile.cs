@@ -76,15 +76,18 @@ namespace printer_rest.utility
 
         private void downloadProgressCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            ((WebClient)sender).Dispose();
             if (progressBar != null)
             {
                 progressBar.Visible = false;
             }
+            if (e.Error != null || e.Cancelled)
+            {
+                showError(e.Error);
+                return;
+            }
             if (extractTo != null && FILE_TYPE == "ZIP")
             {
-                int startIndexOfFileName = url.LastIndexOf("/") + 1;
-                string fileName = url.Substring(startIndexOfFileName, url.Length - startIndexOfFileName);
-
                 extractZip(destinition + fileName, extractTo);
             }
             else
@@ -102,9 +105,16 @@ namespace printer_rest.utility
                 if (downloadActions != null)
                     downloadActions();
             }
-            catch
+            catch (Exception ex)
             {
+                showError(ex);
             }
+        }
+
+        private void showError(Exception ex)
+        {
+            MessageBox.Show(string.Format("Exception : {0}\r\nInner Exception : {1}", ex != null ? ex.Message : "Cancelled",
+                ex != null && ex.InnerException != null ? ex.InnerException.Message : string.Empty));
         }
 
         public delegate void DownloadActions();

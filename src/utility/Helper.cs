@@ -28,7 +28,7 @@ namespace printer_rest.utility
                 UseShellExecute = true
             };
             p.Start();
-
+            p.Dispose();
         }
 
         public static void saveJsonToFile(String path, String json)
@@ -43,7 +43,7 @@ namespace printer_rest.utility
 
         public static void AppendToFile(String path, String json)
         {
-            File.WriteAllText(path, json);
+            File.AppendAllText(path, json);
         }
 
         public static String getTextFromFile(String path)

@@ -22,6 +22,9 @@ namespace printer_rest.utility
         public IranKish iranKish;
         public AP aP;
 
+        // The offline panel's pages, served on port 60126, are the only web pages that may call this server.
+        private static readonly String[] panelOrigins = { "http://127.0.0.1:60126", "http://localhost:60126" };
+
         public LocalServer()
         {
             iranKish = new IranKish();
@@ -127,7 +130,7 @@ namespace printer_rest.utility
                 {
                     Program.GetDialNumber2(out datenew1, out datenew2, dtnew5);
                     this.initCallerId(datenew1, datenew2);
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].dialing = Encoding.Default.GetString(dtnew5);
+                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].dialing = Encoding.Default.GetString(dtnew5).Replace("\0", string.Empty);
 
                 }
                 if (NewIndex == 6)//ring
@@ -204,10 +207,13 @@ namespace printer_rest.utility
                 response.AddHeader("Access-Control-Allow-Methods", "GET, POST");
                 response.AddHeader("Access-Control-Max-Age", "1728000");
             }
-            response.AppendHeader("Access-Control-Allow-Origin", "*");
-            response.StatusCode = (int)HttpStatusCode.OK;
+            String origin = request.Headers["Origin"];
+            bool allowedOrigin = origin == null || Array.IndexOf(panelOrigins, origin) >= 0;
+            if (origin != null && allowedOrigin)
+                response.AppendHeader("Access-Control-Allow-Origin", origin);
+            response.StatusCode = allowedOrigin ? (int)HttpStatusCode.OK : (int)HttpStatusCode.Forbidden;
 
-            if (request.HttpMethod != "OPTIONS")
+            if (request.HttpMethod != "OPTIONS" && allowedOrigin)
             {
                 responseString = routing(request, response);
             }
@@ -239,7 +245,12 @@ namespace printer_rest.utility
             }
             else if (url == "/posbank")
             {
-                SendValuesToPos sendValuesToPosinformations = JsonConvert.DeserializeObject<SendValuesToPos>(body);
+                SendValuesToPos sendValuesToPosinformations = parseBody<SendValuesToPos>(body);
+                if (sendValuesToPosinformations == null)
+                {
+                    response.StatusCode = (int)HttpStatusCode.BadRequest;
+                    return createMsg(false, "اطلاعات ارسالی خالی است", 0);
+                }
                 sendValuesToPosinformations.amount *= 10;
 
                 if (Properties.Settings.Default.pos_activited == Helper.AllPos.AP)
@@ -253,7 +264,8 @@ namespace printer_rest.utility
             }
             else if (url == "/saveOrder")
             {
-                if (String.IsNullOrEmpty(body))
+                // A body that is not an order would spoil the pending orders file.
+                if (String.IsNullOrEmpty(body) || parseBody<OfflineOrderBody>(body) == null)
                 {
                     responseString = createMsg(false, "اطلاعات ارسالی خالی است", 0);
                     response.StatusCode = (int)HttpStatusCode.BadRequest;
@@ -344,6 +356,18 @@ namespace printer_rest.utility
             }
 
             return responseString;
+        }
+
+        private T parseBody<T>(String body) where T : class
+        {
+            try
+            {
+                return JsonConvert.DeserializeObject<T>(body);
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
         }
 
         private string createMsg(bool status, string msg, UInt32 orderID)

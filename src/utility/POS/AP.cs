@@ -39,10 +39,9 @@ namespace printer_rest.utility.POS
         {
             if (!itsInUse)
             {
-
+                this.itsInUse = true;
                 var t = new Task(() =>
                 {
-                    this.itsInUse = true;
                     SendValuesToPos svtpNew = new SendValuesToPos(svtp);
                     var result = sendInfo.DoPayment(svtpNew.amount, "", default(DateTime));
                     this.itsInUse = false;

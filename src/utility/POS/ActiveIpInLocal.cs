@@ -13,6 +13,8 @@ namespace printer_rest.utility.POS
 
         List<string> localAreaIps = new List<string>();
 
+        private int pingsPending = 255;
+
         public ActiveIpInLocal(IpSearchListener ipSearchListener)
         {
             this.ipSearchListener = ipSearchListener;
@@ -42,6 +44,7 @@ namespace printer_rest.utility.POS
         private void p_PingCompleted(object sender, PingCompletedEventArgs e)
         {
             string ip = (string)e.UserState;
+            ((Ping)sender).Dispose();
             if (e.Reply != null && e.Reply.Status == IPStatus.Success)
             {
                 localAreaIps.Add(ip);
@@ -52,7 +55,7 @@ namespace printer_rest.utility.POS
                 localAreaIps.Remove(ip);
             }
 
-            if (ip == ipBase + 255)
+            if (System.Threading.Interlocked.Decrement(ref pingsPending) == 0)
             {
                 ipSearchListener.searchCompeleted(localAreaIps);
             }

@@ -104,7 +104,7 @@ namespace printer_rest.utility.POS
             // A response without Result adds no row and leaves the previous grid entry in place.
             if (getFI.Result != null)
             {
-                this.gridPosIranKish = IrankishToPos(getFI, stp);
+                GridPosIranKish pos = this.gridPosIranKish = IrankishToPos(getFI, stp);
 
                 if (form != null)
                 {
@@ -114,11 +114,11 @@ namespace printer_rest.utility.POS
                     {
                         form.BeginInvoke((MethodInvoker)delegate ()
                         {
-                            setDataGridView(this.gridPosIranKish);
+                            setDataGridView(pos);
                         });
                     }
                     else
-                        setDataGridView(this.gridPosIranKish);
+                        setDataGridView(pos);
                 }
             }
 
