@@ -104,8 +104,8 @@ namespace printer_rest
                 dir.Delete(true);
             }
             
-            // The empty first entry lets a printer combo mean "no printer". The list is shared by
-            // four combo boxes as their DataSource.
+            // The empty first entry lets a printer combo mean "no printer". Each of the four combo
+            // boxes gets its own copy of the list, so that choosing in one moves no other.
             systemPrinters.Add("");
             foreach (String printer in PrinterSettings.InstalledPrinters)
             {
@@ -113,9 +113,9 @@ namespace printer_rest
             }            
 
             send_order.DataSource = systemPrinters;
-            self_comming.DataSource = systemPrinters;
-            kitchen1.DataSource = systemPrinters;
-            kitchen2.DataSource = systemPrinters;
+            self_comming.DataSource = new List<string>(systemPrinters);
+            kitchen1.DataSource = new List<string>(systemPrinters);
+            kitchen2.DataSource = new List<string>(systemPrinters);
             
             cb_is_active_auto_login.Checked = Properties.Settings.Default.is_active_auto_login;
             textBoxLogin.Text = Properties.Settings.Default.mobile;

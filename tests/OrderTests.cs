@@ -83,6 +83,16 @@ public class OrderTests
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[5].Value.ToString() == "2");
             Assert.Contains("PDF3", App.Get<System.Collections.Generic.List<string>>(form, "systemPrinters"));
             row.Cells[3].Value = "PDF3";
+            // A printer chosen in one column's list; another column's list opened and left.
+            grid.CurrentCell = row.Cells[4];
+            grid.BeginEdit(true);
+            ((ComboBox)grid.EditingControl).SelectedItem = "PDF2";
+            grid.EndEdit();
+            grid.CurrentCell = row.Cells[2];
+            grid.BeginEdit(true);
+            grid.EndEdit();
+            Assert.Equal(new object[] { "PDF3", "PDF2" }, new[] { row.Cells[3].Value, row.Cells[4].Value });
+            Assert.True(string.IsNullOrEmpty((string)row.Cells[2].Value));
         });
         app.Reopen(form => App.Get<CheckBox>(form, "cb_connectToInternet").Checked = false);
         Assert.Equal("\nاجرا بدون اینترنت", app.Ui(form => App.Get<Label>(form, "labelStatus").Text));

@@ -44,8 +44,9 @@ public class PanelTests
             @"{""version"":""2.0.0"",""version_code"":2,""file_url"":""http://127.0.0.1:2055/missing.zip""}"), DialogResult.OK));
         Assert.Contains("2.0.0", Text("lbl_autoInstallerOfflineOrder"));
         Assert.False(app.Ui(form => App.Get<ProgressBar>(form, "progressBar_download").Visible));
+        Assert.True(System.IO.File.Exists(Program.localNuxtServer + "index.html"));
         // A file that is not a ZIP archive.
-        Assert.Contains("Exception", app.Answer(form => App.Post("http://127.0.0.1:2055/emit/has_new_version",
+        Assert.Contains("End of Central Directory", app.Answer(form => App.Post("http://127.0.0.1:2055/emit/has_new_version",
             @"{""version"":""2.0.1"",""version_code"":2,""file_url"":""http://127.0.0.1:2055/received""}"), DialogResult.OK));
         Assert.Equal(1, Settings.Default.secretary_release_version_code);
         Assert.Equal("1.0.0", Text("lbl_dist_version"));

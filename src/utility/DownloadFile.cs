@@ -39,15 +39,6 @@ namespace printer_rest.utility
 
         public void startDownload()
         {
-            if (extractTo != null)
-            {
-                if (System.IO.Directory.Exists(extractTo))
-                {
-                    Helper.DeleteDirectory(extractTo);
-                }
-                System.IO.Directory.CreateDirectory(extractTo);
-            }
-
             if (progressBar != null)
             {
                 progressBar.Visible = true;
@@ -85,6 +76,15 @@ namespace printer_rest.utility
             {
                 showError(e.Error);
                 return;
+            }
+            // The files in place are removed only once the new download has arrived.
+            if (extractTo != null)
+            {
+                if (System.IO.Directory.Exists(extractTo))
+                {
+                    Helper.DeleteDirectory(extractTo);
+                }
+                System.IO.Directory.CreateDirectory(extractTo);
             }
             if (extractTo != null && FILE_TYPE == "ZIP")
             {
