@@ -265,7 +265,8 @@ namespace printer_rest.utility
             else if (url == "/saveOrder")
             {
                 // A body that is not an order would spoil the pending orders file.
-                if (String.IsNullOrEmpty(body) || parseBody<OfflineOrderBody>(body) == null)
+                OfflineOrderBody jsonOfflineOrder = parseBody<OfflineOrderBody>(body);
+                if (String.IsNullOrEmpty(body) || jsonOfflineOrder == null)
                 {
                     responseString = createMsg(false, "اطلاعات ارسالی خالی است", 0);
                     response.StatusCode = (int)HttpStatusCode.BadRequest;
@@ -290,8 +291,6 @@ namespace printer_rest.utility
 
                     if (this.offlineOrderInterface != null)
                     {
-                        OfflineOrderBody jsonOfflineOrder = JsonConvert.DeserializeObject<OfflineOrderBody>(body);
-
                         offlineOrderInterface.NewOfflineOrderToGrid(Helper.CreateOfflineOrder(jsonOfflineOrder, orderCodeCreated));
                         offlineOrderInterface.NewOfflineOrderToPrint(body, orderCodeCreated);
                     }
