@@ -191,9 +191,11 @@ namespace printer_rest
                 // Each opening of the form closes its socket at the end (offSocket), so the next
                 // one needs its own connection, not the closed one the library keeps for the address.
                 // WebSocket from the start: an emit made while the library upgrades from polling can be lost.
+                // It connects once the handlers below are on, so that no early event is missed.
                 var socketOptions = new Quobject.SocketIoClientDotNet.Client.IO.Options
                 {
                     ForceNew = true,
+                    AutoConnect = false,
                     Transports = System.Collections.Immutable.ImmutableList.Create(WebSocket.NAME)
                 };
                 if (mySystem == "local")
@@ -445,6 +447,7 @@ namespace printer_rest
                         }
                     }
                 });
+                socket.Connect();
             }
             else
             {
