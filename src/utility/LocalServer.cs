@@ -82,91 +82,91 @@ namespace printer_rest.utility
         {
             Int16 NewIndex = Program.GetNewAnswer(new byte[300]);
 
-            IntPtr datenew1, datenew2, dtnew3;
+            IntPtr deviceIndex, lineIndex, ringCount;
 
-            int dtnew4 = 0;
+            int secPickupTel = 0;
 
-            byte[] dtnew5 = new byte[300];
+            byte[] dialNumber = new byte[300];
 
             if (NewIndex != 0)
             {
                 if (NewIndex == 1)//Answer call
                 {
-                    Program.GetAnswer(out datenew1, out datenew2);
-                    this.initCallerId(datenew1, datenew2);
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].tel_status = "ANSWERING";
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].sec_pickup_tel = 0;
+                    Program.GetAnswer(out deviceIndex, out lineIndex);
+                    this.initCallerId(deviceIndex, lineIndex);
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = "ANSWERING";
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].sec_pickup_tel = 0;
                 }
                 if (NewIndex == 2)//Caller ID Check
                 {
-                    byte[] datenew3 = new byte[300];
+                    byte[] callerNumber = new byte[300];
 
-                    Program.GetCallerID(out datenew1, out datenew2, datenew3);
-                    this.initCallerId(datenew1, datenew2);
+                    Program.GetCallerID(out deviceIndex, out lineIndex, callerNumber);
+                    this.initCallerId(deviceIndex, lineIndex);
 
-                    String str = Encoding.Default.GetString(datenew3).Replace("\0", string.Empty);
+                    String str = Encoding.Default.GetString(callerNumber).Replace("\0", string.Empty);
                     str = Form1.fixPhoneNumber(str);
 
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].phone_number = str;
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].phone_number = str;
                     if (listBoxCallerId != null)
                         listBoxCallerId.Items.Add(str);
                 }
                 if (NewIndex == 3)//Hock On
                 {
-                    Program.GetHockOn(out datenew1, out datenew2, out dtnew4);
-                    this.initCallerId(datenew1, datenew2);
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].tel_status = "HOLD_DOWN";
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].sec_pickup_tel = dtnew4;
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].phone_number = "";
+                    Program.GetHockOn(out deviceIndex, out lineIndex, out secPickupTel);
+                    this.initCallerId(deviceIndex, lineIndex);
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = "HOLD_DOWN";
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].sec_pickup_tel = secPickupTel;
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].phone_number = "";
                 }
                 if (NewIndex == 4)//Hock Off
                 {
-                    Program.GetHockOff(out datenew1, out datenew2);
-                    this.initCallerId(datenew1, datenew2);
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].tel_status = "HOLD_UP";
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].sec_pickup_tel = 0;
+                    Program.GetHockOff(out deviceIndex, out lineIndex);
+                    this.initCallerId(deviceIndex, lineIndex);
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = "HOLD_UP";
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].sec_pickup_tel = 0;
                 }
                 if (NewIndex == 5)//Dial number
                 {
-                    Program.GetDialNumber2(out datenew1, out datenew2, dtnew5);
-                    this.initCallerId(datenew1, datenew2);
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].dialing = Encoding.Default.GetString(dtnew5).Replace("\0", string.Empty);
+                    Program.GetDialNumber2(out deviceIndex, out lineIndex, dialNumber);
+                    this.initCallerId(deviceIndex, lineIndex);
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].dialing = Encoding.Default.GetString(dialNumber).Replace("\0", string.Empty);
 
                 }
                 if (NewIndex == 6)//ring
                 {
-                    Program.GetRing(out datenew1, out datenew2, out dtnew3);
-                    this.initCallerId(datenew1, datenew2);
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].count_ring = Convert.ToString(dtnew3);
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].tel_status = "RINGING";
+                    Program.GetRing(out deviceIndex, out lineIndex, out ringCount);
+                    this.initCallerId(deviceIndex, lineIndex);
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].count_ring = Convert.ToString(ringCount);
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = "RINGING";
                 }
                 if (NewIndex == 7)//Lane disconnect
                 {
-                    Program.GetLineDisconnect(out datenew1, out datenew2);
-                    this.initCallerId(datenew1, datenew2);
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].line_status = false;
+                    Program.GetLineDisconnect(out deviceIndex, out lineIndex);
+                    this.initCallerId(deviceIndex, lineIndex);
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].line_status = false;
                 }
                 if (NewIndex == 8)//Missed call
                 {
-                    Program.GetMissedCall(out datenew1, out datenew2, out dtnew3);
-                    this.initCallerId(datenew1, datenew2);
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].count_ring = Convert.ToString(dtnew3);
-                    this.callerIdInfos[datenew1.ToString() + "-" + datenew2.ToString()].tel_status = "NOT_ANSWER";
+                    Program.GetMissedCall(out deviceIndex, out lineIndex, out ringCount);
+                    this.initCallerId(deviceIndex, lineIndex);
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].count_ring = Convert.ToString(ringCount);
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = "NOT_ANSWER";
                 }
                 if (NewIndex == 9)//Device connect
                 {
                     IntPtr baud, paritytype;
-                    Program.GetDeviceConnect(out datenew1, out baud, out paritytype);
+                    Program.GetDeviceConnect(out deviceIndex, out baud, out paritytype);
                 }
                 if (NewIndex == 10)//Dev disconnect
                 {
-                    Program.GetDeviceDisConnect(out datenew1);
+                    Program.GetDeviceDisConnect(out deviceIndex);
 
-                    deleteFromArrayCallerId(datenew1);
+                    deleteFromArrayCallerId(deviceIndex);
                 }
                 if (NewIndex == 20)//Lane disconnect
                 {
-                    Program.GetLineDisconnect(out datenew1, out datenew2);
+                    Program.GetLineDisconnect(out deviceIndex, out lineIndex);
                 }
                 if (NewIndex == 21)
                 {
