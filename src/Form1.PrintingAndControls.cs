@@ -61,7 +61,7 @@ namespace printer_rest
 
             return path;
         }
-        internal System.Boolean HasEnglishCharacters(System.String text)
+        internal bool HasEnglishCharacters(string text)
         {
             return System.Text.RegularExpressions.Regex.IsMatch(text, @"^[a-z]|[A-Z]+$");
         }
@@ -290,10 +290,10 @@ namespace printer_rest
                 // socket exists. Without a connection the order is printed but never reported.
                 if (socket != null)
                 {
-                    PrintThisOrder PrintThisOrder = new PrintThisOrder();
-                    PrintThisOrder.order_id = ValueForSecretary.Order.OrderId;
-                    PrintThisOrder.user_id = creatorId;
-                    string str_print_this_order = JsonConvert.SerializeObject(PrintThisOrder);
+                    PrintThisOrder printThisOrder = new PrintThisOrder();
+                    printThisOrder.order_id = ValueForSecretary.Order.OrderId;
+                    printThisOrder.user_id = creatorId;
+                    string str_print_this_order = JsonConvert.SerializeObject(printThisOrder);
                     socket.Emit("print_this_order", str_print_this_order);
                 }
             }
@@ -842,8 +842,7 @@ namespace printer_rest
                     }
                     if (!allLocalBranchPrinters.ContainsKey(idTryParse))
                     {
-                        LocalBranchPrinters lp = new LocalBranchPrinters();
-                        allLocalBranchPrinters[idTryParse] = lp;
+                        allLocalBranchPrinters[idTryParse] = new LocalBranchPrinters();
 
                     }
                     allLocalBranchPrinters[idTryParse].branchId = idTryParse;

@@ -79,7 +79,7 @@ namespace printer_rest
                     OfflineOrderBody orderBody = JsonConvert.DeserializeObject<OfflineOrderBody>(item.Value.ToString());
                     UInt32 keyInt = 0;
 
-                    if(UInt32.TryParse(item.Key.ToString(), out keyInt))
+                    if(UInt32.TryParse(item.Key, out keyInt))
                     {
                         NewOfflineOrderToGrid(utility.Helper.CreateOfflineOrder(orderBody, keyInt));
                     }
@@ -552,7 +552,6 @@ namespace printer_rest
         /// </summary>
         private void setInfoGridBranchsInvoker(int index, string name, int id)
         {
-            PrinterSettings settings = new PrinterSettings();
             if (dgv_brach_printing.InvokeRequired)
             {
                 dgv_brach_printing.BeginInvoke((MethodInvoker)(() =>
@@ -1010,7 +1009,7 @@ namespace printer_rest
             {
                 QRCodeEncoder qrCodeEncoder = new QRCodeEncoder();
                 qrCodeEncoder.QRCodeScale = 8;
-                Bitmap bt = qrCodeEncoder.Encode((string)htmlModel.Order.OrderId.ToString());
+                Bitmap bt = qrCodeEncoder.Encode(htmlModel.Order.OrderId.ToString());
 
                 if (!System.IO.Directory.Exists(htmlModel.Project.CurrentDir + folder_name))
                 {

@@ -49,8 +49,7 @@ namespace printer_rest.utility
 
             this._listener = new HttpListener();
 
-            String uriPrefix = "";
-            uriPrefix = "http://localhost:60124/";
+            String uriPrefix = "http://localhost:60124/";
 
             this._listener.Prefixes.Add(uriPrefix);
             this._listener.Start(); // Starting the HttpListener
@@ -74,7 +73,7 @@ namespace printer_rest.utility
         {
             for (int i = 0; i < Program.listCallerIdIP.Count; i++)
             {
-                Program.SendLastCommandToNetwork(Convert.ToString(Program.listCallerIdIP[i]));
+                Program.SendLastCommandToNetwork(Program.listCallerIdIP[i]);
             }
         }
 

@@ -126,7 +126,7 @@ namespace printer_rest.utility.POS
 
         private GridPosIranKish IrankishToPos(GetFromIranKish sendInfoToPos, SendValuesToPos stp)
         {
-            GridPosIranKish to = new GridPosIranKish(
+            return new GridPosIranKish(
                 stp.orderCode,
                 Helper.DeleteZeroAtFirst(sendInfoToPos.Result.RespCode) == "0",
                 sendInfoToPos.Result.RRN,
@@ -138,9 +138,6 @@ namespace printer_rest.utility.POS
                 sendInfoToPos.Result.TransactionTime,
                 sendInfoToPos.Result.Pan
                 );
-
-
-            return to;
         }
 
         private void setDataGridView(GridPosIranKish pos)
