@@ -124,19 +124,19 @@ namespace printer_rest.utility.POS
 
         }
 
-        private GridPosIranKish IrankishToPos(GetFromIranKish sendInfoToPos, SendValuesToPos stp)
+        private GridPosIranKish IrankishToPos(GetFromIranKish response, SendValuesToPos stp)
         {
             return new GridPosIranKish(
                 stp.orderCode,
-                Helper.DeleteZeroAtFirst(sendInfoToPos.Result.RespCode) == "0",
-                sendInfoToPos.Result.RRN,
-                Helper.DeleteZeroAtFirst(sendInfoToPos.Result.TraceNo),
-                Helper.DeleteZeroAtFirst(sendInfoToPos.Result.Amount),
-                Helper.DeleteZeroAtFirst(sendInfoToPos.Result.TerminalId),
-                Helper.DeleteZeroAtFirst(sendInfoToPos.Result.SerialNo),
-                sendInfoToPos.Result.TransactionDate,
-                sendInfoToPos.Result.TransactionTime,
-                sendInfoToPos.Result.Pan
+                Helper.DeleteZeroAtFirst(response.Result.RespCode) == "0",
+                response.Result.RRN,
+                Helper.DeleteZeroAtFirst(response.Result.TraceNo),
+                Helper.DeleteZeroAtFirst(response.Result.Amount),
+                Helper.DeleteZeroAtFirst(response.Result.TerminalId),
+                Helper.DeleteZeroAtFirst(response.Result.SerialNo),
+                response.Result.TransactionDate,
+                response.Result.TransactionTime,
+                response.Result.Pan
                 );
         }
 
