@@ -834,7 +834,7 @@ namespace printer_rest
             int idTryParse;
             if (e.RowIndex >= 0 && dgv_brach_printing.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn)
             {
-                if (Int32.TryParse(dgv_brach_printing.Rows[e.RowIndex].Cells[5].Value.ToString(), out idTryParse))
+                if (Int32.TryParse(dgv_brach_printing.Rows[e.RowIndex].Cells[Helper.PrinterGridColumnIndex.BRANCH_ID].Value.ToString(), out idTryParse))
                 {
                     if (allLocalBranchPrinters == null)
                     {
@@ -846,7 +846,7 @@ namespace printer_rest
 
                     }
                     allLocalBranchPrinters[idTryParse].branchId = idTryParse;
-                    allLocalBranchPrinters[idTryParse].branchName = dgv_brach_printing.Rows[e.RowIndex].Cells[0].Value.ToString();
+                    allLocalBranchPrinters[idTryParse].branchName = dgv_brach_printing.Rows[e.RowIndex].Cells[Helper.PrinterGridColumnIndex.BRANCH_NAME].Value.ToString();
                     string value = "";
                     // A cleared combo cell is stored as "", which the print paths treat as not
                     // configured.
@@ -854,19 +854,19 @@ namespace printer_rest
                     {
                         value = dgv_brach_printing.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     }
-                    if (e.ColumnIndex == 1)
+                    if (e.ColumnIndex == Helper.PrinterGridColumnIndex.SEND_ORDER)
                     {
                         allLocalBranchPrinters[idTryParse].senderPrinter = value;
                     }
-                    else if (e.ColumnIndex == 2)
+                    else if (e.ColumnIndex == Helper.PrinterGridColumnIndex.SELF_COMMING)
                     {
                         allLocalBranchPrinters[idTryParse].selfCommingPrinter = value;
                     }
-                    else if (e.ColumnIndex == 3)
+                    else if (e.ColumnIndex == Helper.PrinterGridColumnIndex.KITCHEN1)
                     {
                         allLocalBranchPrinters[idTryParse].kitchen1Printer = value;
                     }
-                    else if (e.ColumnIndex == 4)
+                    else if (e.ColumnIndex == Helper.PrinterGridColumnIndex.KITCHEN2)
                     {
                         allLocalBranchPrinters[idTryParse].kitchen2Printer = value;
                     }

@@ -579,12 +579,12 @@ namespace printer_rest
                 {
                     if (item.Value.branchId == id)
                     {
-                        dgv_brach_printing.Rows[index].Cells[0].Value = item.Value.branchName;
-                        dgv_brach_printing.Rows[index].Cells[1].Value = item.Value.senderPrinter;
-                        dgv_brach_printing.Rows[index].Cells[2].Value = item.Value.selfCommingPrinter;
-                        dgv_brach_printing.Rows[index].Cells[3].Value = item.Value.kitchen1Printer;
-                        dgv_brach_printing.Rows[index].Cells[4].Value = item.Value.kitchen2Printer;
-                        dgv_brach_printing.Rows[index].Cells[5].Value = item.Value.branchId;
+                        dgv_brach_printing.Rows[index].Cells[utility.Helper.PrinterGridColumnIndex.BRANCH_NAME].Value = item.Value.branchName;
+                        dgv_brach_printing.Rows[index].Cells[utility.Helper.PrinterGridColumnIndex.SEND_ORDER].Value = item.Value.senderPrinter;
+                        dgv_brach_printing.Rows[index].Cells[utility.Helper.PrinterGridColumnIndex.SELF_COMMING].Value = item.Value.selfCommingPrinter;
+                        dgv_brach_printing.Rows[index].Cells[utility.Helper.PrinterGridColumnIndex.KITCHEN1].Value = item.Value.kitchen1Printer;
+                        dgv_brach_printing.Rows[index].Cells[utility.Helper.PrinterGridColumnIndex.KITCHEN2].Value = item.Value.kitchen2Printer;
+                        dgv_brach_printing.Rows[index].Cells[utility.Helper.PrinterGridColumnIndex.BRANCH_ID].Value = item.Value.branchId;
 
                         // Per-branch order and cancel listeners are registered only while online
                         // and logged in. Each call to this method adds another handler for the
