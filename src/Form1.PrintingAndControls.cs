@@ -358,19 +358,19 @@ namespace printer_rest
         {
             PageSettings pageSettings = null;
             List<string> kitchens = new List<string>();
-            kitchens.Add("KITCHEN1");
-            kitchens.Add("KITCHEN2");
+            kitchens.Add(Helper.PrinterFoods.KITCHEN1);
+            kitchens.Add(Helper.PrinterFoods.KITCHEN2);
 
             for (int i = 0; i < kitchens.Count; i++)
             {
                 PrinterSettings printersetting = new PrinterSettings();
                 string selectPringer = "";
-                if (kitchens[i] == "KITCHEN1" && !string.IsNullOrEmpty(localBranchPrinters.kitchen1Printer))
+                if (kitchens[i] == Helper.PrinterFoods.KITCHEN1 && !string.IsNullOrEmpty(localBranchPrinters.kitchen1Printer))
                 {
                     selectPringer = localBranchPrinters.kitchen1Printer;
                     
                 }
-                else if (kitchens[i] == "KITCHEN2" && !string.IsNullOrEmpty(localBranchPrinters.kitchen2Printer))
+                else if (kitchens[i] == Helper.PrinterFoods.KITCHEN2 && !string.IsNullOrEmpty(localBranchPrinters.kitchen2Printer))
                 {
                     selectPringer = localBranchPrinters.kitchen2Printer;
                 }
@@ -450,8 +450,8 @@ namespace printer_rest
             PageSettings pageSettings = null;
 
             List<string> kitchens = new List<string>();
-            kitchens.Add("KITCHEN1");
-            kitchens.Add("KITCHEN2");
+            kitchens.Add(Helper.PrinterFoods.KITCHEN1);
+            kitchens.Add(Helper.PrinterFoods.KITCHEN2);
 
 
             for (int i = 0; i < kitchens.Count; i++)
@@ -461,12 +461,12 @@ namespace printer_rest
                 KitchenInfo kitchenInfo = createKitchenFood(kitchens[i], ValueForKitchen.OrderItems);
                 PrinterSettings printersetting = new PrinterSettings();
                 string selectPringer = "";
-                if (kitchens[i] == "KITCHEN1" && localBranchPrinters.kitchen1Printer != null && localBranchPrinters.kitchen1Printer != "")
+                if (kitchens[i] == Helper.PrinterFoods.KITCHEN1 && localBranchPrinters.kitchen1Printer != null && localBranchPrinters.kitchen1Printer != "")
                 {
                     selectPringer = localBranchPrinters.kitchen1Printer;
               
                 }
-                else if(kitchens[i] == "KITCHEN2" && localBranchPrinters.kitchen2Printer != null && localBranchPrinters.kitchen2Printer != "")
+                else if(kitchens[i] == Helper.PrinterFoods.KITCHEN2 && localBranchPrinters.kitchen2Printer != null && localBranchPrinters.kitchen2Printer != "")
                 {
                     selectPringer = localBranchPrinters.kitchen2Printer;
               
@@ -701,7 +701,7 @@ namespace printer_rest
                 callerIdInfos[DeviceIndex.ToString() + "-" + LineIndex.ToString()].line_id = LineIndex.ToInt32();
                 callerIdInfos[DeviceIndex.ToString() + "-" + LineIndex.ToString()].device_id = DeviceIndex.ToInt32();
                 callerIdInfos[DeviceIndex.ToString() + "-" + LineIndex.ToString()].phone_number = "";
-                callerIdInfos[DeviceIndex.ToString() + "-" + LineIndex.ToString()].tel_status = "HOLD_DOWN";
+                callerIdInfos[DeviceIndex.ToString() + "-" + LineIndex.ToString()].tel_status = Enums.CALLERID_TEL_STATUS.HOLD_DOWN;
             }
 
         }

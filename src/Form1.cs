@@ -135,10 +135,10 @@ namespace printer_rest
             rb_active_pos_irankish.Checked = false;
             switch (Properties.Settings.Default.pos_activited)
             {
-                case "AP":
+                case utility.Helper.AllPos.AP:
                     rb_active_pos_ap.Checked = true;
                     break;
-                case "IRAN_KISH":
+                case utility.Helper.AllPos.IRAN_KISH:
                     rb_active_pos_irankish.Checked = true;
                     break;
             }
@@ -601,7 +601,7 @@ namespace printer_rest
                                     {
                                         // Only orders in SETTLED, ACCEPTED or SENDING status are
                                         // printed. Other statuses are ignored silently.
-                                        if (order.status == "SETTLED" || order.status == "ACCEPTED" || order.status == "SENDING")
+                                        if (order.status == utility.Helper.OrderStatus.SETTLED || order.status == utility.Helper.OrderStatus.ACCEPTED || order.status == utility.Helper.OrderStatus.SENDING)
                                         {
                                             printValue(order);
                                         }
@@ -657,16 +657,16 @@ namespace printer_rest
             {
                 // send_for_printer picks the targets. ALL prints both, SECRETARY prints the
                 // receipt and PROVIDER prints the kitchen ticket. Any other value prints nothing.
-                if (val.send_for_printer == "ALL")
+                if (val.send_for_printer == utility.Helper.SendInfoForPrinter.ALL)
                 {
                     PrintCancelOrderSecretery(val, allLocalBranchPrinters[val.branch_id]);
                     PrintCancelOrderKitchen(val, allLocalBranchPrinters[val.branch_id]);
                 }
-                else if (val.send_for_printer == "SECRETARY")
+                else if (val.send_for_printer == utility.Helper.SendInfoForPrinter.SECRETARY)
                 {
                     PrintCancelOrderSecretery(val, allLocalBranchPrinters[val.branch_id]);
                 }
-                else if (val.send_for_printer == "PROVIDER")
+                else if (val.send_for_printer == utility.Helper.SendInfoForPrinter.PROVIDER)
                 {
                     PrintCancelOrderKitchen(val, allLocalBranchPrinters[val.branch_id]);
                 }
@@ -684,20 +684,20 @@ namespace printer_rest
             HtmlInfoModel htmlInfoModel = createValueForSecretary(val);
             if (allLocalBranchPrinters.ContainsKey(htmlInfoModel.Order.BranchId))
             {
-                if (val.send_for_printer == "ALL")
+                if (val.send_for_printer == utility.Helper.SendInfoForPrinter.ALL)
                 {
                     string barCodeBase64 = createBarCode(htmlInfoModel);
                     
                     PrintSecretery(barCodeBase64, htmlInfoModel, allLocalBranchPrinters[htmlInfoModel.Order.BranchId]);
                     PrintKitchen(htmlInfoModel, allLocalBranchPrinters[htmlInfoModel.Order.BranchId]);
                 }
-                else if (val.send_for_printer == "SECRETARY")
+                else if (val.send_for_printer == utility.Helper.SendInfoForPrinter.SECRETARY)
                 {
                     string barCodeBase64 = createBarCode(htmlInfoModel);
 
                     PrintSecretery(barCodeBase64, htmlInfoModel, allLocalBranchPrinters[htmlInfoModel.Order.BranchId]);
                 }
-                else if (val.send_for_printer == "PROVIDER")
+                else if (val.send_for_printer == utility.Helper.SendInfoForPrinter.PROVIDER)
                 {
                     PrintKitchen(htmlInfoModel, allLocalBranchPrinters[htmlInfoModel.Order.BranchId]);
                 }

@@ -86,7 +86,7 @@ namespace printer_rest.utility
                 }
                 System.IO.Directory.CreateDirectory(extractTo);
             }
-            if (extractTo != null && FILE_TYPE == "ZIP")
+            if (extractTo != null && FILE_TYPE == Enums.FILE_TYPE.ZIP)
             {
                 extractZip(destinition + fileName, extractTo);
             }

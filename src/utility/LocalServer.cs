@@ -65,7 +65,7 @@ namespace printer_rest.utility
                 this.callerIdInfos[DeviceIndex.ToString() + "-" + LineIndex.ToString()].line_id = LineIndex.ToInt32();
                 this.callerIdInfos[DeviceIndex.ToString() + "-" + LineIndex.ToString()].device_id = DeviceIndex.ToInt32();
                 this.callerIdInfos[DeviceIndex.ToString() + "-" + LineIndex.ToString()].phone_number = "";
-                this.callerIdInfos[DeviceIndex.ToString() + "-" + LineIndex.ToString()].tel_status = "HOLD_DOWN";
+                this.callerIdInfos[DeviceIndex.ToString() + "-" + LineIndex.ToString()].tel_status = Enums.CALLERID_TEL_STATUS.HOLD_DOWN;
             }
         }
 
@@ -93,7 +93,7 @@ namespace printer_rest.utility
                 {
                     Program.GetAnswer(out deviceIndex, out lineIndex);
                     this.initCallerId(deviceIndex, lineIndex);
-                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = "ANSWERING";
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = Enums.CALLERID_TEL_STATUS.ANSWERING;
                     this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].sec_pickup_tel = 0;
                 }
                 if (NewIndex == 2)//Caller ID Check
@@ -114,7 +114,7 @@ namespace printer_rest.utility
                 {
                     Program.GetHockOn(out deviceIndex, out lineIndex, out secPickupTel);
                     this.initCallerId(deviceIndex, lineIndex);
-                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = "HOLD_DOWN";
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = Enums.CALLERID_TEL_STATUS.HOLD_DOWN;
                     this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].sec_pickup_tel = secPickupTel;
                     this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].phone_number = "";
                 }
@@ -122,7 +122,7 @@ namespace printer_rest.utility
                 {
                     Program.GetHockOff(out deviceIndex, out lineIndex);
                     this.initCallerId(deviceIndex, lineIndex);
-                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = "HOLD_UP";
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = Enums.CALLERID_TEL_STATUS.HOLD_UP;
                     this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].sec_pickup_tel = 0;
                 }
                 if (NewIndex == 5)//Dial number
@@ -137,7 +137,7 @@ namespace printer_rest.utility
                     Program.GetRing(out deviceIndex, out lineIndex, out ringCount);
                     this.initCallerId(deviceIndex, lineIndex);
                     this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].count_ring = Convert.ToString(ringCount);
-                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = "RINGING";
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = Enums.CALLERID_TEL_STATUS.RINGING;
                 }
                 if (NewIndex == 7)//Lane disconnect
                 {
@@ -150,7 +150,7 @@ namespace printer_rest.utility
                     Program.GetMissedCall(out deviceIndex, out lineIndex, out ringCount);
                     this.initCallerId(deviceIndex, lineIndex);
                     this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].count_ring = Convert.ToString(ringCount);
-                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = "NOT_ANSWER";
+                    this.callerIdInfos[deviceIndex.ToString() + "-" + lineIndex.ToString()].tel_status = Enums.CALLERID_TEL_STATUS.NOT_ANSWER;
                 }
                 if (NewIndex == 9)//Device connect
                 {
