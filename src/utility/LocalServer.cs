@@ -265,7 +265,7 @@ namespace printer_rest.utility
             {
                 // A body that is not an order would spoil the pending orders file.
                 OfflineOrderBody jsonOfflineOrder = parseBody<OfflineOrderBody>(body);
-                if (String.IsNullOrEmpty(body) || jsonOfflineOrder == null)
+                if (jsonOfflineOrder == null)
                 {
                     responseString = createMsg(false, "اطلاعات ارسالی خالی است", 0);
                     response.StatusCode = (int)HttpStatusCode.BadRequest;
